@@ -232,15 +232,14 @@ namespace ARM360.Extensions.HumanServices
             {
                 // The settings file is reread and the version is checked on every access, so each
                 // property that reads Configuration pays for a file load.
-                ExtensionConfiguration extensionconfiguration = new ExtensionConfiguration();
-                ExtensionConfiguration ecn = extensionconfiguration.GetConfiguration(CONFIG_FILE_NAME);
+                ExtensionConfiguration configuration = new ExtensionConfiguration().GetConfiguration(CONFIG_FILE_NAME);
                 Assembly currentasm = Assembly.GetExecutingAssembly();
                 string extVersion = currentasm.GetName().Version.ToString();
                 string[] splitVersion = extVersion.Split('.');
                 string version = splitVersion[0] + "." + splitVersion[1];
-                object cfgExtVersion = ecn.ExtensionInfo.Version;
+                object cfgExtVersion = configuration.ExtensionInfo.Version;
                 // A settings file with no version is never checked.
-                if (cfgExtVersion == null) return ecn;
+                if (cfgExtVersion == null) return configuration;
                 var splitCfgVersion = cfgExtVersion.ToString().Split('.');
                 cfgExtVersion = splitCfgVersion[0] + "." + splitCfgVersion[1];
                 if (version != cfgExtVersion.ToString())
@@ -250,7 +249,7 @@ namespace ARM360.Extensions.HumanServices
                     if (showMessage)
                     {
                         MessageBox.Show( 
-                            string.Format("WARNING: Your configuration file {0} does not match the version of the extension you are running in the file {1}.\n\nPlease contact your application administrator for assistance.",ecn.ExtensionInfo.ConfigFileName,ecn.ExtensionInfo.FileName),
+                            string.Format("WARNING: Your configuration file {0} does not match the version of the extension you are running in the file {1}.\n\nPlease contact your application administrator for assistance.",configuration.ExtensionInfo.ConfigFileName,configuration.ExtensionInfo.FileName),
                             "ARM360 Configuration Warning",
                             MessageBoxButtons.OK,
                             MessageBoxIcon.Warning
@@ -258,7 +257,7 @@ namespace ARM360.Extensions.HumanServices
                         showMessage = false;
                     }
                 }
-                return ecn;
+                return configuration;
             }
         }
 
