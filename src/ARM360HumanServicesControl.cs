@@ -237,12 +237,12 @@ namespace ARM360.Extensions.HumanServices
                 string extVersion = currentasm.GetName().Version.ToString();
                 string[] splitVersion = extVersion.Split('.');
                 string version = splitVersion[0] + "." + splitVersion[1];
-                object cfgExtVersion = configuration.ExtensionInfo.Version;
+                string cfgExtVersion = configuration.ExtensionInfo.Version;
                 // A settings file with no version is never checked.
                 if (cfgExtVersion == null) return configuration;
-                var splitCfgVersion = cfgExtVersion.ToString().Split('.');
+                var splitCfgVersion = cfgExtVersion.Split('.');
                 cfgExtVersion = splitCfgVersion[0] + "." + splitCfgVersion[1];
-                if (version != cfgExtVersion.ToString())
+                if (version != cfgExtVersion)
                 {
                     // The warning is shown once per control instance, however often Configuration
                     // is read.
