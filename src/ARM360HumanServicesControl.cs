@@ -56,14 +56,13 @@ namespace ARM360.Extensions.HumanServices
                 // registers its map data for sync.
                 SetUIForLicense();
                 // Settings are read through Configuration, which rereads the settings file and can
-                // show the version warning on the first read. If SyncInterval is null, it becomes
-                // "" so ToString and TryParse still run, and then sync is not registered at all.
-                object syncInterval = Configuration.GeneralConfiguration.SyncInterval;
+                // show the version warning on the first read. If SyncInterval is null, it does not
+                // parse, and then sync is not registered at all.
+                string syncInterval = Configuration.GeneralConfiguration.SyncInterval;
                 int result;
-                if (syncInterval == null) syncInterval = "";
                 // Sync is registered only when the extension's own SyncInterval parses as an
                 // integer. If it does not, no sync ID is stored and Shutdown removes the empty ID.
-                if (int.TryParse(syncInterval.ToString(),out result))
+                if (int.TryParse(syncInterval,out result))
                 {
                     // An extension URL overrides the application's. In the fallback, both the URL
                     // and the interval come from the application settings, not the parsed
